@@ -217,10 +217,8 @@ public class CarSelection : MonoBehaviour {
 			buy.image.enabled = false;
 			CostText[0].transform.parent.transform.gameObject.SetActive (false);
 		} else {
-            if (carNumber == 2) {
-                CostText[0].transform.parent.transform.gameObject.SetActive(true);
-            }
-			CostText[0].GetComponent <Text> ().text = (price[2] + "");
+            CostText[0].transform.parent.transform.gameObject.SetActive(true);
+			CostText[0].GetComponent <Text> ().text = (price[carNumber] + "");
 			lockIcon[0].enabled = true;
 			buy.interactable = true;
 			buy.image.enabled = true;
