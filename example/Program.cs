@@ -62,7 +62,7 @@ public static class Scenes
 		cars.buy.gameObject.AddComponent<Image> ();
 		cars.CostText = new GameObject[] { Make ("CostText", Make ("CostPanel")) };
 		cars.CostText [0].AddComponent<Text> ();
-		cars.car = new Sprite[] { new Sprite { name = "car_left" }, new Sprite { name = "car_right" } };
+		cars.car = new Sprite[] { new Sprite (), new Sprite () };
 		cars.car_ = Add<Image> ("car_");
 		cars.storePanel = Make ("StorePanel");
 		cars.storePanel.AddComponent<Billing> ();
@@ -114,7 +114,7 @@ public static class Program
 
 	static void Level ()
 	{
-		Say ("level asked for: " + Application.loadedLevelName);
+		Say ("level asked for: " + (Application.loadedLevelName ?? "none"));
 	}
 
 	public static void Main ()
