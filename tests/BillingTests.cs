@@ -27,7 +27,6 @@ public class BillingTests : Fresh
 	public void APaidProductGrantsWhatItsNameSays()
 	{
 		PlayerPrefs.SetInt("Coin", 500);
-		Scenes.Vehicleselect();
 		Billingmanger.onPurchased("small_coins_bag");
 		Assert.Equal(1500, GameData.coins);
 		Billingmanger.onPurchased("coins_bag_5000");
