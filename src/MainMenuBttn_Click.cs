@@ -37,8 +37,7 @@ public class MainMenuBttn_Click : MonoBehaviour
         transform.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("VolumeLevel");
         transform.GetComponent<AudioSource>().enabled = true;
         TotalScore = PlayerPrefs.GetInt("TotalScore");
-        Text text1 = GameObject.Find("ScoreText").GetComponent<Text>();
-        text1.text = "Score : " + TotalScore;
+        GameObject.Find("ScoreText").GetComponent<Text>().text = "Score : " + TotalScore;
     }
 
     public void resetGame()
