@@ -12,10 +12,10 @@ public class MainMenuTests : Fresh
 		PlayerPrefs.SetInt("TotalScore", 7);
 		MainMenuBttn_Click menu = Scenes.MainMenu();
 		Engine.Frame();
-		Assert.Equal(0.5f, PlayerPrefs.GetFloat("VolumeLevel"));
+		Assert.Equal(MainMenuBttn_Click.DefaultVolumeLevel, PlayerPrefs.GetFloat("VolumeLevel"));
 		Assert.Equal(1, PlayerPrefs.GetInt("car1"));
 		Assert.Equal(1, PlayerPrefs.GetInt("car"));
-		Assert.Equal(0.5f, menu.GetComponent<AudioSource>().volume);
+		Assert.Equal(MainMenuBttn_Click.DefaultVolumeLevel, menu.GetComponent<AudioSource>().volume);
 		Assert.True(menu.GetComponent<AudioSource>().enabled);
 		Assert.Equal("Score : 7", Score());
 
@@ -37,7 +37,7 @@ public class MainMenuTests : Fresh
 		PlayerPrefs.SetFloat("VolumeLevel", 0.9f);
 		menu.resetGame();
 		Assert.Equal(1, PlayerPrefs.GetInt("car"));
-		Assert.Equal(0.5f, PlayerPrefs.GetFloat("VolumeLevel"));
+		Assert.Equal(MainMenuBttn_Click.DefaultVolumeLevel, PlayerPrefs.GetFloat("VolumeLevel"));
 		Assert.Equal("Score : 0", Score());
 	}
 
